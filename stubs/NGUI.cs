@@ -3,6 +3,7 @@
 // which calls a method by name.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 public class UIWidget : MonoBehaviour
@@ -157,11 +158,8 @@ public class EventDelegate
     {
         mTarget = target;
         mMethodName = methodName;
-        int count = 0;
-        for (Type t = target.GetType(); t != null && count == 0; t = t.BaseType)
-            foreach (System.Reflection.MethodInfo m in t.GetMethods(System.Reflection.BindingFlags.DeclaredOnly | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
-                if (m.Name == methodName) count = m.GetParameters().Length;
-        parameters = new Parameter[count];
+        System.Reflection.MethodInfo method = Host.MethodsNamed(target.GetType(), methodName).FirstOrDefault();
+        parameters = new Parameter[method == null ? 0 : method.GetParameters().Length];
     }
 
     public void Execute()

@@ -394,11 +394,20 @@ namespace UnityEngine
             string key = type.FullName + "." + name + "/" + args.Length + (args.Length > 0 ? args[0]?.GetType().Name : "");
             if (methods.TryGetValue(key, out MethodInfo cached)) return cached;
             MethodInfo found = null;
-            for (Type t = type; t != null && found == null; t = t.BaseType)
-                foreach (MethodInfo m in t.GetMethods(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-                    if (m.Name == name && Fits(m.GetParameters(), args) && (found == null || found.GetParameters().Length == 0))
-                        found = m;
+            foreach (MethodInfo m in MethodsNamed(type, name))
+            {
+                if (found != null && m.DeclaringType != found.DeclaringType) break;
+                if (Fits(m.GetParameters(), args) && (found == null || found.GetParameters().Length == 0)) found = m;
+            }
             return methods[key] = found;
+        }
+
+        // The methods of that name, private ones too, the most derived class's first.
+        internal static IEnumerable<MethodInfo> MethodsNamed(Type type, string name)
+        {
+            for (Type t = type; t != null; t = t.BaseType)
+                foreach (MethodInfo m in t.GetMethods(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                    if (m.Name == name) yield return m;
         }
 
         static bool Fits(ParameterInfo[] parameters, object[] args)
