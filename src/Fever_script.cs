@@ -133,8 +133,8 @@ public class Fever_script : MonoSingleton<Fever_script> {
 		// Clearing mFever_Time first makes animationEnd drop any onFinished callbacks still
 		// pending from the start tweens.
 		mFever_Time = false;
-		// Stops Gold_Plus and Dance_Frame after their current wait. A Dance_Delay still waiting
-		// sets it true again, so ending within its 2.5 s leaves both loops running.
+		// Stops Gold_Plus and Dance_Frame after their current wait; a Dance_Delay still waiting sees
+		// mFever_Time cleared and starts neither.
 		mDance_Frame = false;
 		// Set back to true so that the next FeverTime_Start can run the Run_Frame loop again.
 		mRun_Frame = true;
@@ -269,6 +269,10 @@ public class Fever_script : MonoSingleton<Fever_script> {
 	// 댄스 타임 진행 
 	IEnumerator Dance_Delay(){
 		yield return new WaitForSeconds (2.5f);
+
+		if (mFever_Time == false) {
+			yield break;
+		}
 
 		mDance_Frame = true;
 		StartCoroutine (Gold_Plus ());

@@ -158,8 +158,8 @@ public class Fever_script_cat : MonoSingleton<Fever_script_cat> {
 				ob_charaacter_bulling_left.transform.GetComponent<UISprite>().depth = 15;
 				ob_charaacter_bulling_right.transform.GetComponent<UISprite>().depth = 15; 
 			} 
-			// Coroutines started here are not stopped by FeverTime_End directly; they end only
-			// through the mDance_Frame flag, so a FeverTime_Start before the 2.5 second delay runs
+			// Coroutines started here are not stopped by FeverTime_End directly; Dance_Delay checks
+			// mFever_Time when its wait ends, so a FeverTime_Start before the 2.5 second delay runs
 			// out can still lead to the dance starting.
 			StartCoroutine(Dance_Delay());
 			
@@ -169,6 +169,7 @@ public class Fever_script_cat : MonoSingleton<Fever_script_cat> {
 	
 	IEnumerator Dance_Delay(){
 		yield return new WaitForSeconds(2.5f);
+		if(!mFever_Time) yield break;
 		mDance_Frame = true;
 		
 		StartCoroutine(Gold_Plus());

@@ -161,6 +161,7 @@ public class Fever_script_dog : MonoSingleton<Fever_script_dog> {
 	
 	IEnumerator Dance_Delay(){
 		yield return new WaitForSeconds(2.5f);
+		if(!mFever_Time) yield break;
 		mDance_Frame = true;
 		
 		StartCoroutine(Gold_Plus());

@@ -172,6 +172,10 @@ public class Fever_script_dragon : MonoSingleton<Fever_script_dragon>
 	{
 		yield return new WaitForSeconds(2.5f);
 
+		if (!mFever_Time) {
+			yield break;
+		}
+
 		mDance_Frame = true;
 		
 		StartCoroutine(Gold_Plus());

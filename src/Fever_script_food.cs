@@ -168,6 +168,10 @@ public class Fever_script_food : MonoSingleton<Fever_script_food>
 	{
 		yield return new WaitForSeconds(2.5f);
 		
+		if (!mFever_Time) {
+			yield break;
+		}
+
 		mDance_Frame = true;
 		
 		StartCoroutine(Gold_Plus());

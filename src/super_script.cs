@@ -71,19 +71,14 @@ public class super_script : MonoBehaviour {
 		float x = 0f;
 		if (Prefs.getPrefsInt (Prefs.SPECIES_TYPE) == 0) {
 			y = CoordinatesData.SUPER_CHARACTER_Y [mCharacterIndex];
-			x = CoordinatesData.SUPER_CHARACTER_Y [mCharacterIndex];
 		} else if (Prefs.getPrefsInt (Prefs.SPECIES_TYPE) == 1) {
 			y = CoordinatesData_dog.SUPER_CHARACTER_Y [mCharacterIndex];
-			x = CoordinatesData_dog.SUPER_CHARACTER_Y [mCharacterIndex];
 		} else if (Prefs.getPrefsInt (Prefs.SPECIES_TYPE) == 2) {
 			y = CoordinatesData_cat.SUPER_CHARACTER_Y [mCharacterIndex];
-			x = CoordinatesData_cat.SUPER_CHARACTER_Y [mCharacterIndex];
 		} else if (Prefs.getPrefsInt (Prefs.SPECIES_TYPE) == 3) {
 			y = CoordinatesData_dragon.SUPER_CHARACTER_Y [mCharacterIndex];
-			x = CoordinatesData_dragon.SUPER_CHARACTER_Y [mCharacterIndex];
 		} else if (Prefs.getPrefsInt (Prefs.SPECIES_TYPE) == 4) {
 			y = CoordinatesData_food.SUPER_CHARACTER_Y [mCharacterIndex];
-			x = CoordinatesData_food.SUPER_CHARACTER_Y [mCharacterIndex];
 		}
 
 		GameObject character = characterPrefab[mCharacterIndex];

@@ -149,21 +149,28 @@ public class FeverTests : EngineTest
         CheckShow(fever, () => Sprite(o["ob_center"], "sp_character_1"), prefix);
     }
 
-    // A slide that ends after FeverTime_End still calls animationEnd, which must not start the dance.
+    // A slide that ends after FeverTime_End still calls animationEnd, and a Dance_Delay still waiting
+    // when FeverTime_End comes still wakes up: neither may start the dance.
     [Theory]
-    [InlineData(typeof(Fever_script))]
-    [InlineData(typeof(Fever_script_dog))]
-    [InlineData(typeof(Fever_script_cat))]
-    [InlineData(typeof(Fever_script_dragon))]
-    [InlineData(typeof(Fever_script_food))]
-    public void TweenFinishingAfterFeverTimeEndIsIgnored(Type script)
+    [InlineData(typeof(Fever_script), 1f)]
+    [InlineData(typeof(Fever_script_dog), 1f)]
+    [InlineData(typeof(Fever_script_cat), 1f)]
+    [InlineData(typeof(Fever_script_dragon), 1f)]
+    [InlineData(typeof(Fever_script_food), 1f)]
+    [InlineData(typeof(Fever_script), 5.5f)]
+    [InlineData(typeof(Fever_script_dog), 5.5f)]
+    [InlineData(typeof(Fever_script_cat), 5.5f)]
+    [InlineData(typeof(Fever_script_dragon), 5.5f)]
+    [InlineData(typeof(Fever_script_food), 5.5f)]
+    public void NothingStartsAfterFeverTimeEnd(Type script, float end)
     {
         MonoBehaviour fever = BuildFever(script);
         fever.gameObject.SendMessage("FeverTime_Start");
-        At(1f);
+        At(end);
         fever.gameObject.SendMessage("FeverTime_End");
         At(9f);
         Assert.False(o["sp_dance_time"].activeSelf);
+        Assert.False(o["sp_lighting_left"].activeSelf || o["sp_lighting_right"].activeSelf);
         Assert.Empty(Spawned.all);
         Assert.Equal(2, Depth("ob_character_left_building", 1));
     }

@@ -39,7 +39,7 @@ public class GameTests : EngineTest
         UISprite character = Character(launcher);
         int index = character.spriteName.StartsWith("dog1_3_") ? 0 : character.spriteName.StartsWith("dog2_3_") ? 1 : 2;
         Assert.Equal(ImgDatas.CHARACTER_FRAME[1][index][index == 2 ? 3 : 2] + 1, character.spriteName);
-        Assert.Equal(CoordinatesData_dog.SUPER_CHARACTER_Y[index], character.transform.localPosition.y);
+        Assert.Equal(new Vector3(0f, CoordinatesData_dog.SUPER_CHARACTER_Y[index], 0f), character.transform.localPosition);
         Assert.Equal(Strings.CHARACTER_COLOR[2, 1] / 256f, character.color.g);
 
         GameObject box = GameObject.Find("super_box");
