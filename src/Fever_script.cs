@@ -323,13 +323,13 @@ public class Fever_script : MonoSingleton<Fever_script> {
 		
 		// The building characters are looked up once, before the loop; they must be named
 		// sp_character_1 to 3.
-		GameObject charaacter_bulling_left_1 = ob_character_left_building.transform.FindChild ("sp_character_" + 1).gameObject;
-		GameObject charaacter_bulling_left_2 = ob_character_left_building.transform.FindChild ("sp_character_" + 2).gameObject;
-		GameObject charaacter_bulling_left_3 = ob_character_left_building.transform.FindChild ("sp_character_" + 3).gameObject;
+		GameObject character_building_left_1 = ob_character_left_building.transform.FindChild ("sp_character_" + 1).gameObject;
+		GameObject character_building_left_2 = ob_character_left_building.transform.FindChild ("sp_character_" + 2).gameObject;
+		GameObject character_building_left_3 = ob_character_left_building.transform.FindChild ("sp_character_" + 3).gameObject;
 
-		GameObject charaacter_bulling_right_1 = ob_character_right_building.transform.FindChild ("sp_character_" + 1).gameObject;
-		GameObject charaacter_bulling_right_2 = ob_character_right_building.transform.FindChild ("sp_character_" + 2).gameObject;
-		GameObject charaacter_bulling_right_3 = ob_character_right_building.transform.FindChild ("sp_character_" + 3).gameObject;
+		GameObject character_building_right_1 = ob_character_right_building.transform.FindChild ("sp_character_" + 1).gameObject;
+		GameObject character_building_right_2 = ob_character_right_building.transform.FindChild ("sp_character_" + 2).gameObject;
+		GameObject character_building_right_3 = ob_character_right_building.transform.FindChild ("sp_character_" + 3).gameObject;
 
 		while (mDance_Frame) {		
 			
@@ -339,8 +339,8 @@ public class Fever_script : MonoSingleton<Fever_script> {
 				mDance_frame_Index_middle_1 = 1;
 			}
 			
-			charaacter_bulling_left_1.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE[0][0] + mDance_frame_Index_middle_1;
-			charaacter_bulling_right_1.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE[0][0] + mDance_frame_Index_middle_1;
+			character_building_left_1.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE[0][0] + mDance_frame_Index_middle_1;
+			character_building_right_1.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE[0][0] + mDance_frame_Index_middle_1;
 
 			mDance_frame_Index_middle_1++;
 
@@ -348,10 +348,10 @@ public class Fever_script : MonoSingleton<Fever_script> {
 				mDance_frame_Index_middle_2 = 1;
 			}
 			
-			charaacter_bulling_left_2.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE[0][1] + mDance_frame_Index_middle_2;
+			character_building_left_2.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE[0][1] + mDance_frame_Index_middle_2;
 			// The second sprite set goes to left 2 and right 3. The girl frames below go to left 3
 			// and right 2, so the two buildings mirror each other.
-			charaacter_bulling_right_3.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE[0][1] + mDance_frame_Index_middle_2;
+			character_building_right_3.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE[0][1] + mDance_frame_Index_middle_2;
 
 			mDance_frame_Index_middle_2++;
 
@@ -378,8 +378,8 @@ public class Fever_script : MonoSingleton<Fever_script> {
 			}
 
 			 sp_character_center.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE[2][0] + mDance_frame_Index_girl;
-			charaacter_bulling_left_3.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE[2][0] + mDance_frame_Index_girl;
-			charaacter_bulling_right_2.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE[2][0] + mDance_frame_Index_girl;
+			character_building_left_3.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE[2][0] + mDance_frame_Index_girl;
+			character_building_right_2.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE[2][0] + mDance_frame_Index_girl;
 
 			mDance_frame_Index_girl++;
 

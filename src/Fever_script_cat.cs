@@ -130,10 +130,10 @@ public class Fever_script_cat : MonoSingleton<Fever_script_cat> {
 		// Drops the building dancers back to depth 2, undoing the depth 15 set in animationEnd so
 		// they sit behind the restored scene again.
 		for(int i=1; i<4; i++){
-			GameObject ob_charaacter_bulling_left = ob_character_left_building.transform.FindChild ("sp_character_"+i).gameObject;
- 			GameObject ob_charaacter_bulling_right = ob_character_right_building.transform.FindChild ("sp_character_"+i).gameObject;
-			ob_charaacter_bulling_left.transform.GetComponent<UISprite>().depth = 2;
-			ob_charaacter_bulling_right.transform.GetComponent<UISprite>().depth = 2; 
+			GameObject ob_character_building_left = ob_character_left_building.transform.FindChild ("sp_character_"+i).gameObject;
+ 			GameObject ob_character_building_right = ob_character_right_building.transform.FindChild ("sp_character_"+i).gameObject;
+			ob_character_building_left.transform.GetComponent<UISprite>().depth = 2;
+			ob_character_building_right.transform.GetComponent<UISprite>().depth = 2; 
 		} 
 		
 		
@@ -153,10 +153,10 @@ public class Fever_script_cat : MonoSingleton<Fever_script_cat> {
 			sp_circle_lighting_right.SetActive(true);
 			
 			for(int i=1; i<4; i++){
-				GameObject ob_charaacter_bulling_left = ob_character_left_building.transform.FindChild ("sp_character_"+i).gameObject;
- 				GameObject ob_charaacter_bulling_right = ob_character_right_building.transform.FindChild ("sp_character_"+i).gameObject;
-				ob_charaacter_bulling_left.transform.GetComponent<UISprite>().depth = 15;
-				ob_charaacter_bulling_right.transform.GetComponent<UISprite>().depth = 15; 
+				GameObject ob_character_building_left = ob_character_left_building.transform.FindChild ("sp_character_"+i).gameObject;
+ 				GameObject ob_character_building_right = ob_character_right_building.transform.FindChild ("sp_character_"+i).gameObject;
+				ob_character_building_left.transform.GetComponent<UISprite>().depth = 15;
+				ob_character_building_right.transform.GetComponent<UISprite>().depth = 15; 
 			} 
 			// Coroutines started here are not stopped by FeverTime_End directly; Dance_Delay checks
 			// mFever_Time when its wait ends, so a FeverTime_Start before the 2.5 second delay runs
@@ -207,12 +207,12 @@ public class Fever_script_cat : MonoSingleton<Fever_script_cat> {
 	}  
 	
 	IEnumerator Dance_Cat_Frame(){
-		GameObject ob_charaacter_2 = ob_center.transform.FindChild ("sp_character_2").gameObject; 
+		GameObject ob_character_2 = ob_center.transform.FindChild ("sp_character_2").gameObject; 
  		while(mDance_Frame){
 			
 			// The reset comes before use, so frame suffixes run 1 to 8.
 			if(mDance_frame_Index_girl ==9)mDance_frame_Index_girl=1; 
-			ob_charaacter_2.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_CAT[1]+mDance_frame_Index_girl;
+			ob_character_2.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_CAT[1]+mDance_frame_Index_girl;
 			mDance_frame_Index_girl++;
 			
 			yield return new WaitForSeconds(0.06f);
@@ -220,36 +220,36 @@ public class Fever_script_cat : MonoSingleton<Fever_script_cat> {
 	}
 	
 	IEnumerator Dance_Frame(){
-		GameObject ob_charaacter_bulling_left_1 = ob_character_left_building.transform.FindChild ("sp_character_"+1).gameObject;
- 		GameObject ob_charaacter_bulling_left_2 = ob_character_left_building.transform.FindChild ("sp_character_"+2).gameObject;
- 		GameObject ob_charaacter_bulling_left_3 = ob_character_left_building.transform.FindChild ("sp_character_"+3).gameObject;
- 		GameObject ob_charaacter_bulling_right_1 = ob_character_right_building.transform.FindChild ("sp_character_"+1).gameObject;
- 		GameObject ob_charaacter_bulling_right_2 = ob_character_right_building.transform.FindChild ("sp_character_"+2).gameObject;
- 		GameObject ob_charaacter_bulling_right_3 = ob_character_right_building.transform.FindChild ("sp_character_"+3).gameObject;
- 		GameObject ob_charaacter_1 = ob_center.transform.FindChild ("sp_character_"+1).gameObject;
- 		GameObject ob_charaacter_2 = ob_center.transform.FindChild ("sp_character_"+2).gameObject;
- 		GameObject ob_charaacter_3 = ob_center.transform.FindChild ("sp_character_"+3).gameObject;
- 		GameObject ob_charaacter_4 = ob_center.transform.FindChild ("sp_character_"+4).gameObject;
- 		GameObject ob_charaacter_5 = ob_center.transform.FindChild ("sp_character_"+5).gameObject; 
+		GameObject ob_character_building_left_1 = ob_character_left_building.transform.FindChild ("sp_character_"+1).gameObject;
+ 		GameObject ob_character_building_left_2 = ob_character_left_building.transform.FindChild ("sp_character_"+2).gameObject;
+ 		GameObject ob_character_building_left_3 = ob_character_left_building.transform.FindChild ("sp_character_"+3).gameObject;
+ 		GameObject ob_character_building_right_1 = ob_character_right_building.transform.FindChild ("sp_character_"+1).gameObject;
+ 		GameObject ob_character_building_right_2 = ob_character_right_building.transform.FindChild ("sp_character_"+2).gameObject;
+ 		GameObject ob_character_building_right_3 = ob_character_right_building.transform.FindChild ("sp_character_"+3).gameObject;
+ 		GameObject ob_character_1 = ob_center.transform.FindChild ("sp_character_"+1).gameObject;
+ 		GameObject ob_character_2 = ob_center.transform.FindChild ("sp_character_"+2).gameObject;
+ 		GameObject ob_character_3 = ob_center.transform.FindChild ("sp_character_"+3).gameObject;
+ 		GameObject ob_character_4 = ob_center.transform.FindChild ("sp_character_"+4).gameObject;
+ 		GameObject ob_character_5 = ob_center.transform.FindChild ("sp_character_"+5).gameObject; 
 		
 		while(mDance_Frame){
 		
 			// The building dancers share one counter and cycle through suffixes 1 to 4, so all six
 			// stay in step.
 			if(mDance_frame_Index_middle_1 ==5)mDance_frame_Index_middle_1=1;
-			ob_charaacter_bulling_left_1.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_CAT[5] +mDance_frame_Index_middle_1;
-			ob_charaacter_bulling_left_2.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_CAT[5] +mDance_frame_Index_middle_1;
-			ob_charaacter_bulling_left_3.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_CAT[5] +mDance_frame_Index_middle_1;
-			ob_charaacter_bulling_right_1.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_CAT[5] +mDance_frame_Index_middle_1;
-			ob_charaacter_bulling_right_2.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_CAT[5] +mDance_frame_Index_middle_1;
-			ob_charaacter_bulling_right_3.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_CAT[5] +mDance_frame_Index_middle_1; 
+			ob_character_building_left_1.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_CAT[5] +mDance_frame_Index_middle_1;
+			ob_character_building_left_2.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_CAT[5] +mDance_frame_Index_middle_1;
+			ob_character_building_left_3.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_CAT[5] +mDance_frame_Index_middle_1;
+			ob_character_building_right_1.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_CAT[5] +mDance_frame_Index_middle_1;
+			ob_character_building_right_2.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_CAT[5] +mDance_frame_Index_middle_1;
+			ob_character_building_right_3.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_CAT[5] +mDance_frame_Index_middle_1; 
 			mDance_frame_Index_middle_1++;
 		
 			if(mDance_frame_Index_middle_2 ==5)mDance_frame_Index_middle_2=1;
-			ob_charaacter_3.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_CAT[0]+mDance_frame_Index_middle_2;
-			ob_charaacter_1.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_CAT[3] +mDance_frame_Index_middle_2;
-			ob_charaacter_4.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_CAT[2] +mDance_frame_Index_middle_2;
-			ob_charaacter_5.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_CAT[4] +mDance_frame_Index_middle_2; 
+			ob_character_3.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_CAT[0]+mDance_frame_Index_middle_2;
+			ob_character_1.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_CAT[3] +mDance_frame_Index_middle_2;
+			ob_character_4.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_CAT[2] +mDance_frame_Index_middle_2;
+			ob_character_5.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_CAT[4] +mDance_frame_Index_middle_2; 
 		
 
 			

@@ -125,10 +125,10 @@ public class Fever_script_dog : MonoSingleton<Fever_script_dog> {
 		
 		// Restores the building dancers to depth 2, undoing the depth 15 set in animationEnd.
 		for(int i=1; i<4; i++){
-			GameObject ob_charaacter_bulling_left = ob_character_left_building.transform.FindChild ("sp_character_"+i).gameObject;
- 			GameObject ob_charaacter_bulling_right = ob_character_right_building.transform.FindChild ("sp_character_"+i).gameObject;
-			ob_charaacter_bulling_left.transform.GetComponent<UISprite>().depth = 2;
-			ob_charaacter_bulling_right.transform.GetComponent<UISprite>().depth = 2; 
+			GameObject ob_character_building_left = ob_character_left_building.transform.FindChild ("sp_character_"+i).gameObject;
+ 			GameObject ob_character_building_right = ob_character_right_building.transform.FindChild ("sp_character_"+i).gameObject;
+			ob_character_building_left.transform.GetComponent<UISprite>().depth = 2;
+			ob_character_building_right.transform.GetComponent<UISprite>().depth = 2; 
 		} 
 		
 		
@@ -148,10 +148,10 @@ public class Fever_script_dog : MonoSingleton<Fever_script_dog> {
 			sp_circle_lighting_right.SetActive(true);
 			
 			for(int i=1; i<4; i++){
-				GameObject ob_charaacter_bulling_left = ob_character_left_building.transform.FindChild ("sp_character_"+i).gameObject;
- 				GameObject ob_charaacter_bulling_right = ob_character_right_building.transform.FindChild ("sp_character_"+i).gameObject;
-				ob_charaacter_bulling_left.transform.GetComponent<UISprite>().depth = 15;
-				ob_charaacter_bulling_right.transform.GetComponent<UISprite>().depth = 15; 
+				GameObject ob_character_building_left = ob_character_left_building.transform.FindChild ("sp_character_"+i).gameObject;
+ 				GameObject ob_character_building_right = ob_character_right_building.transform.FindChild ("sp_character_"+i).gameObject;
+				ob_character_building_left.transform.GetComponent<UISprite>().depth = 15;
+				ob_character_building_right.transform.GetComponent<UISprite>().depth = 15; 
 			} 
 			StartCoroutine(Dance_Delay());
 			
@@ -199,30 +199,30 @@ public class Fever_script_dog : MonoSingleton<Fever_script_dog> {
 	/// counter, cycling frames 1 to 8 every 0.05 seconds.
 	/// </summary>
 	IEnumerator Dance_dog_Frame(){
-		GameObject ob_charaacter_bulling_left_1 = ob_character_left_building.transform.FindChild ("sp_character_"+1).gameObject; 
- 		GameObject ob_charaacter_bulling_left_3 = ob_character_left_building.transform.FindChild ("sp_character_"+3).gameObject;
+		GameObject ob_character_building_left_1 = ob_character_left_building.transform.FindChild ("sp_character_"+1).gameObject; 
+ 		GameObject ob_character_building_left_3 = ob_character_left_building.transform.FindChild ("sp_character_"+3).gameObject;
  		
- 		GameObject ob_charaacter_bulling_right_1 = ob_character_right_building.transform.FindChild ("sp_character_"+1).gameObject; 
- 		GameObject ob_charaacter_bulling_right_3 = ob_character_right_building.transform.FindChild ("sp_character_"+3).gameObject;
+ 		GameObject ob_character_building_right_1 = ob_character_right_building.transform.FindChild ("sp_character_"+1).gameObject; 
+ 		GameObject ob_character_building_right_3 = ob_character_right_building.transform.FindChild ("sp_character_"+3).gameObject;
  		
- 		GameObject ob_charaacter_1 = ob_center.transform.FindChild ("sp_character_"+1).gameObject;
- 		GameObject ob_charaacter_2 = ob_center.transform.FindChild ("sp_character_"+2).gameObject;
- 		GameObject ob_charaacter_3 = ob_center.transform.FindChild ("sp_character_"+3).gameObject;
- 		GameObject ob_charaacter_4 = ob_center.transform.FindChild ("sp_character_"+4).gameObject;
- 		GameObject ob_charaacter_5 = ob_center.transform.FindChild ("sp_character_"+5).gameObject; 
+ 		GameObject ob_character_1 = ob_center.transform.FindChild ("sp_character_"+1).gameObject;
+ 		GameObject ob_character_2 = ob_center.transform.FindChild ("sp_character_"+2).gameObject;
+ 		GameObject ob_character_3 = ob_center.transform.FindChild ("sp_character_"+3).gameObject;
+ 		GameObject ob_character_4 = ob_center.transform.FindChild ("sp_character_"+4).gameObject;
+ 		GameObject ob_character_5 = ob_center.transform.FindChild ("sp_character_"+5).gameObject; 
 		
 		while(mDance_Frame){
 		
 			if(mDance_frame_Index_middle_1 ==9)mDance_frame_Index_middle_1=1;
-			ob_charaacter_bulling_left_1.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_DOG[2] +mDance_frame_Index_middle_1;
-			ob_charaacter_bulling_right_1.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_DOG[1] +mDance_frame_Index_middle_1;
-			ob_charaacter_bulling_left_3.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_DOG[1] +mDance_frame_Index_middle_1;
-			ob_charaacter_bulling_right_3.transform.GetComponent<UISprite>().spriteName= ImgDatas.CHARACTER_DANCE_DOG[0] +mDance_frame_Index_middle_1; 
-			ob_charaacter_1.transform.GetComponent<UISprite>().spriteName= ImgDatas.CHARACTER_DANCE_DOG[0] +mDance_frame_Index_middle_1; 
-			ob_charaacter_2.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_DOG[2] +mDance_frame_Index_middle_1; 
-			ob_charaacter_3.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_DOG[1] +mDance_frame_Index_middle_1; 
-			ob_charaacter_4.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_DOG[2] +mDance_frame_Index_middle_1; 
-			ob_charaacter_5.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_DOG[0] +mDance_frame_Index_middle_1; 
+			ob_character_building_left_1.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_DOG[2] +mDance_frame_Index_middle_1;
+			ob_character_building_right_1.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_DOG[1] +mDance_frame_Index_middle_1;
+			ob_character_building_left_3.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_DOG[1] +mDance_frame_Index_middle_1;
+			ob_character_building_right_3.transform.GetComponent<UISprite>().spriteName= ImgDatas.CHARACTER_DANCE_DOG[0] +mDance_frame_Index_middle_1; 
+			ob_character_1.transform.GetComponent<UISprite>().spriteName= ImgDatas.CHARACTER_DANCE_DOG[0] +mDance_frame_Index_middle_1; 
+			ob_character_2.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_DOG[2] +mDance_frame_Index_middle_1; 
+			ob_character_3.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_DOG[1] +mDance_frame_Index_middle_1; 
+			ob_character_4.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_DOG[2] +mDance_frame_Index_middle_1; 
+			ob_character_5.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE_DOG[0] +mDance_frame_Index_middle_1; 
 			mDance_frame_Index_middle_1++;
 			yield return new WaitForSeconds(0.05f);
 		}
@@ -234,20 +234,20 @@ public class Fever_script_dog : MonoSingleton<Fever_script_dog> {
 	/// </summary>
 	IEnumerator Dance_Frame(){
 		
-		GameObject ob_charaacter_bulling_left_2 = ob_character_left_building.transform.FindChild ("sp_character_"+2).gameObject;
- 		GameObject ob_charaacter_bulling_right_2 = ob_character_right_building.transform.FindChild ("sp_character_"+2).gameObject;
+		GameObject ob_character_building_left_2 = ob_character_left_building.transform.FindChild ("sp_character_"+2).gameObject;
+ 		GameObject ob_character_building_right_2 = ob_character_right_building.transform.FindChild ("sp_character_"+2).gameObject;
   		
 		
 		while(mDance_Frame){
 			// The left dancer cycles through suffixes 1 to 3, while the right one, on its own
 			// counter, cycles through 1 to 4.
 			if(mDance_frame_Index_middle_2 ==4)mDance_frame_Index_middle_2=1;
-			ob_charaacter_bulling_left_2.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE[0][1] +mDance_frame_Index_middle_2;
+			ob_character_building_left_2.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE[0][1] +mDance_frame_Index_middle_2;
 			 
 			mDance_frame_Index_middle_2++;
 			
 			if(mDance_frame_Index_girl ==5)mDance_frame_Index_girl = 1; 
-			ob_charaacter_bulling_right_2.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE[2][0]+mDance_frame_Index_girl;
+			ob_character_building_right_2.transform.GetComponent<UISprite>().spriteName = ImgDatas.CHARACTER_DANCE[2][0]+mDance_frame_Index_girl;
  			mDance_frame_Index_girl++;
 
 			

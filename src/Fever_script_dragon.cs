@@ -221,19 +221,19 @@ public class Fever_script_dragon : MonoSingleton<Fever_script_dragon>
 	{
 		// The lookups run once, before the loop; each building needs children sp_character_1 to 3
 		// and ob_center needs 1 to 5.
-		GameObject charaacter_bulling_left_1 = ob_character_left_building.transform.FindChild("sp_character_"+1).gameObject;
-		GameObject charaacter_bulling_left_2 = ob_character_left_building.transform.FindChild("sp_character_"+2).gameObject;
-		GameObject charaacter_bulling_left_3 = ob_character_left_building.transform.FindChild("sp_character_"+3).gameObject;
+		GameObject character_building_left_1 = ob_character_left_building.transform.FindChild("sp_character_"+1).gameObject;
+		GameObject character_building_left_2 = ob_character_left_building.transform.FindChild("sp_character_"+2).gameObject;
+		GameObject character_building_left_3 = ob_character_left_building.transform.FindChild("sp_character_"+3).gameObject;
 
-		GameObject charaacter_bulling_right_1 = ob_character_right_building.transform.FindChild("sp_character_"+1).gameObject;
-		GameObject charaacter_bulling_right_2 = ob_character_right_building.transform.FindChild("sp_character_"+2).gameObject;
-		GameObject charaacter_bulling_right_3 = ob_character_right_building.transform.FindChild("sp_character_"+3).gameObject;
+		GameObject character_building_right_1 = ob_character_right_building.transform.FindChild("sp_character_"+1).gameObject;
+		GameObject character_building_right_2 = ob_character_right_building.transform.FindChild("sp_character_"+2).gameObject;
+		GameObject character_building_right_3 = ob_character_right_building.transform.FindChild("sp_character_"+3).gameObject;
 		
-		GameObject charaacter_1 = ob_center.transform.FindChild("sp_character_"+1).gameObject;
-		GameObject charaacter_2 = ob_center.transform.FindChild("sp_character_"+2).gameObject;
-		GameObject charaacter_3 = ob_center.transform.FindChild("sp_character_"+3).gameObject;
-		GameObject charaacter_4 = ob_center.transform.FindChild("sp_character_"+4).gameObject;
-		GameObject charaacter_5 = ob_center.transform.FindChild("sp_character_"+5).gameObject;
+		GameObject character_1 = ob_center.transform.FindChild("sp_character_"+1).gameObject;
+		GameObject character_2 = ob_center.transform.FindChild("sp_character_"+2).gameObject;
+		GameObject character_3 = ob_center.transform.FindChild("sp_character_"+3).gameObject;
+		GameObject character_4 = ob_center.transform.FindChild("sp_character_"+4).gameObject;
+		GameObject character_5 = ob_center.transform.FindChild("sp_character_"+5).gameObject;
 
 		while (mDance_Frame) {
 			// This index cycles 1, 2, 3, and the girl index below cycles 1 to 4; the check comes
@@ -243,8 +243,8 @@ public class Fever_script_dragon : MonoSingleton<Fever_script_dragon>
 				mDance_frame_Index_long = 1;
 			}
 
-			charaacter_bulling_left_1.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE[0][1]+mDance_frame_Index_long;
-			charaacter_bulling_right_3.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE[0][1] + mDance_frame_Index_long;
+			character_building_left_1.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE[0][1]+mDance_frame_Index_long;
+			character_building_right_3.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE[0][1] + mDance_frame_Index_long;
 			mDance_frame_Index_long++;
 			
 			if( mDance_frame_Index_girl == 5 )
@@ -252,15 +252,15 @@ public class Fever_script_dragon : MonoSingleton<Fever_script_dragon>
 				mDance_frame_Index_girl = 1;
 			}
 			
-			charaacter_bulling_left_2.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_DRAGON[2] + mDance_frame_Index_girl;
-			charaacter_bulling_left_3.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_DRAGON[2] + mDance_frame_Index_girl;
-			charaacter_bulling_right_1.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_DRAGON[2] + mDance_frame_Index_girl;
-			charaacter_bulling_right_2.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_DRAGON[2] + mDance_frame_Index_girl;
-			charaacter_1.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_DRAGON[3] + mDance_frame_Index_girl;
-			charaacter_2.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_DRAGON[1] + mDance_frame_Index_girl;
-			charaacter_3.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_DRAGON[0] + mDance_frame_Index_girl;
-			charaacter_4.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_DRAGON[1] + mDance_frame_Index_girl;
-			charaacter_5.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_DRAGON[3] + mDance_frame_Index_girl;
+			character_building_left_2.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_DRAGON[2] + mDance_frame_Index_girl;
+			character_building_left_3.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_DRAGON[2] + mDance_frame_Index_girl;
+			character_building_right_1.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_DRAGON[2] + mDance_frame_Index_girl;
+			character_building_right_2.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_DRAGON[2] + mDance_frame_Index_girl;
+			character_1.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_DRAGON[3] + mDance_frame_Index_girl;
+			character_2.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_DRAGON[1] + mDance_frame_Index_girl;
+			character_3.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_DRAGON[0] + mDance_frame_Index_girl;
+			character_4.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_DRAGON[1] + mDance_frame_Index_girl;
+			character_5.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_DRAGON[3] + mDance_frame_Index_girl;
 			mDance_frame_Index_girl++;
 			
 			yield return new WaitForSeconds(0.07f);

@@ -211,19 +211,19 @@ public class Fever_script_food : MonoSingleton<Fever_script_food>
 	{
 		// Looked up once; building children sp_character_1 to 3 and center children 1 to 5 must
 		// exist.
-		GameObject charaacter_bulling_left_1 = ob_character_left_building.transform.FindChild("sp_character_"+1).gameObject;
-		GameObject charaacter_bulling_left_2 = ob_character_left_building.transform.FindChild("sp_character_"+2).gameObject;
-		GameObject charaacter_bulling_left_3 = ob_character_left_building.transform.FindChild("sp_character_"+3).gameObject;
+		GameObject character_building_left_1 = ob_character_left_building.transform.FindChild("sp_character_"+1).gameObject;
+		GameObject character_building_left_2 = ob_character_left_building.transform.FindChild("sp_character_"+2).gameObject;
+		GameObject character_building_left_3 = ob_character_left_building.transform.FindChild("sp_character_"+3).gameObject;
 		
-		GameObject charaacter_bulling_right_1 = ob_character_right_building.transform.FindChild("sp_character_"+1).gameObject;
-		GameObject charaacter_bulling_right_2 = ob_character_right_building.transform.FindChild("sp_character_"+2).gameObject;
-		GameObject charaacter_bulling_right_3 = ob_character_right_building.transform.FindChild("sp_character_"+3).gameObject;
+		GameObject character_building_right_1 = ob_character_right_building.transform.FindChild("sp_character_"+1).gameObject;
+		GameObject character_building_right_2 = ob_character_right_building.transform.FindChild("sp_character_"+2).gameObject;
+		GameObject character_building_right_3 = ob_character_right_building.transform.FindChild("sp_character_"+3).gameObject;
 		
-		GameObject charaacter_1 = ob_center.transform.FindChild("sp_character_"+1).gameObject;
-		GameObject charaacter_2 = ob_center.transform.FindChild("sp_character_"+2).gameObject;
-		GameObject charaacter_3 = ob_center.transform.FindChild("sp_character_"+3).gameObject;
-		GameObject charaacter_4 = ob_center.transform.FindChild("sp_character_"+4).gameObject;
-		GameObject charaacter_5 = ob_center.transform.FindChild("sp_character_"+5).gameObject;
+		GameObject character_1 = ob_center.transform.FindChild("sp_character_"+1).gameObject;
+		GameObject character_2 = ob_center.transform.FindChild("sp_character_"+2).gameObject;
+		GameObject character_3 = ob_center.transform.FindChild("sp_character_"+3).gameObject;
+		GameObject character_4 = ob_center.transform.FindChild("sp_character_"+4).gameObject;
+		GameObject character_5 = ob_center.transform.FindChild("sp_character_"+5).gameObject;
 
 		while (mDance_Frame) {
 
@@ -233,17 +233,17 @@ public class Fever_script_food : MonoSingleton<Fever_script_food>
 				mDance_frame_Index_girl = 1;
 			}
 			
-			charaacter_bulling_left_1.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_FOOD[3] + mDance_frame_Index_girl;
-			charaacter_bulling_left_2.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_FOOD[3] + mDance_frame_Index_girl;
-			charaacter_bulling_left_3.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_FOOD[3] + mDance_frame_Index_girl;
-			charaacter_bulling_right_1.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_FOOD[4] + mDance_frame_Index_girl;
-			charaacter_bulling_right_2.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_FOOD[4] + mDance_frame_Index_girl;
-			charaacter_bulling_right_3.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_FOOD[4] + mDance_frame_Index_girl;
-			charaacter_1.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_FOOD[0] + mDance_frame_Index_girl;
-			charaacter_2.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_FOOD[1] + mDance_frame_Index_girl;
-			charaacter_3.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_FOOD[2] + mDance_frame_Index_girl;
-			charaacter_4.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_FOOD[1] + mDance_frame_Index_girl;
-			charaacter_5.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_FOOD[0] + mDance_frame_Index_girl;
+			character_building_left_1.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_FOOD[3] + mDance_frame_Index_girl;
+			character_building_left_2.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_FOOD[3] + mDance_frame_Index_girl;
+			character_building_left_3.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_FOOD[3] + mDance_frame_Index_girl;
+			character_building_right_1.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_FOOD[4] + mDance_frame_Index_girl;
+			character_building_right_2.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_FOOD[4] + mDance_frame_Index_girl;
+			character_building_right_3.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_FOOD[4] + mDance_frame_Index_girl;
+			character_1.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_FOOD[0] + mDance_frame_Index_girl;
+			character_2.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_FOOD[1] + mDance_frame_Index_girl;
+			character_3.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_FOOD[2] + mDance_frame_Index_girl;
+			character_4.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_FOOD[1] + mDance_frame_Index_girl;
+			character_5.transform.GetComponent<UISprite> ().spriteName = ImgDatas.CHARACTER_DANCE_FOOD[0] + mDance_frame_Index_girl;
 			mDance_frame_Index_girl++;
 			
 			// At 0.06 seconds per frame this is slightly faster than the dragon scene's 0.07.
