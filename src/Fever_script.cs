@@ -290,7 +290,7 @@ public class Fever_script : MonoSingleton<Fever_script> {
 			int BoxLevel = Prefs.getPrefsInt (Prefs.ITEM_LEVEL + 4);
 			int Gold_Buff = Prefs.getPrefsInt (Prefs.GOLD_BUFF);
 			// The cast to long comes before the multiply, so the product is not computed in int.
-			long gold = (long)Strings.ITME_LEVEL_UP[4][BoxLevel] * Strings.GOLD_BUFF[Gold_Buff] * 2;
+			long gold = (long)Strings.ITEM_LEVEL_UP[4][BoxLevel] * Strings.GOLD_BUFF[Gold_Buff] * 2;
 
 			// About 20 pickups per second are created for as long as the dance lasts; this loop
 			// never destroys them.

@@ -195,7 +195,7 @@ public class Fever_script_dragon : MonoSingleton<Fever_script_dragon>
 			int Gold_Buff = Prefs.getPrefsInt(Prefs.GOLD_BUFF);
 			// Example: a table value of 10 and a buff of 3 give 10 * 3 * 2 = 60 per coin; the long
 			// casts keep the product from int overflow.
-			long gold = (long)Strings.ITME_LEVEL_UP [4] [BoxLevel] * (long)Strings.GOLD_BUFF [Gold_Buff]  * 2;
+			long gold = (long)Strings.ITEM_LEVEL_UP [4] [BoxLevel] * (long)Strings.GOLD_BUFF [Gold_Buff]  * 2;
 
 			GameObject sp_gold = (GameObject)Instantiate( GoldPrefab );
 			sp_gold.transform.parent = ob_FeverTime.transform;

@@ -31,7 +31,7 @@ public class Gold_delete_script : MonoBehaviour {
 		int goldBuff = Prefs.getPrefsInt(Prefs.GOLD_BUFF);
 		// Casting the first factor makes the whole product long. Example: base 50, buff 3, _plus 2
 		// gives 300. ITEM_LEVEL must index inside row 4.
-		long plus_gold = (long)Strings.ITME_LEVEL_UP[4][ITEM_LEVEL] * Strings.GOLD_BUFF[goldBuff] * _plus;
+		long plus_gold = (long)Strings.ITEM_LEVEL_UP[4][ITEM_LEVEL] * Strings.GOLD_BUFF[goldBuff] * _plus;
 		Prefs.Gold_Save(plus_gold);
 		
 		MonoSingleton<Game_script>.Instance.Gold_text();

@@ -15,11 +15,11 @@ public class Level_up_script : MonoBehaviour {
 	{
 		if(other.gameObject.name.Contains("Label_title"))
 		{
-			StartCoroutine(LelevelUp_delete());
+			StartCoroutine(LevelUp_delete());
 		}
 	}
 
-	IEnumerator LelevelUp_delete()
+	IEnumerator LevelUp_delete()
 	{
 		// Waits one second so the level-up display stays visible before it is destroyed.
 		yield return new WaitForSeconds(1f);

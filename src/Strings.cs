@@ -1,13 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// Game tables. ITME_LEVEL_UP has a row per item 0 to 4 and a value per level; row 4 is the gold that
+/// Game tables. ITEM_LEVEL_UP has a row per item 0 to 4 and a value per level; row 4 is the gold that
 /// the gold box gives. GOLD_BUFF holds the gold multipliers, and CHARACTER_COLOR the RGB rows (0 to 255)
 /// of the character colours, row 0 white.
 /// </summary>
 public class Strings : MonoBehaviour 
 {
-	public static int[][] ITME_LEVEL_UP = new int[][]
+	public static int[][] ITEM_LEVEL_UP = new int[][]
 	{
 		new int[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 },
 		new int[] { 2, 4, 6, 8, 10, 12, 14, 16, 18, 20 },
