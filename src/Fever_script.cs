@@ -286,7 +286,7 @@ public class Fever_script : MonoSingleton<Fever_script> {
 		while (mDance_Frame) {			
 
 			// Level and buff are reread for every pickup, so an upgrade during the dance shows up
-			// at once. Example: base 10 and buff 1.5 give +30.
+			// at once. Example: base 10 and buff 3 give +60.
 			int BoxLevel = Prefs.getPrefsInt (Prefs.ITEM_LEVEL + 4);
 			int Gold_Buff = Prefs.getPrefsInt (Prefs.GOLD_BUFF);
 			// The cast to long comes before the multiply, so the product is not computed in int.
@@ -294,7 +294,7 @@ public class Fever_script : MonoSingleton<Fever_script> {
 
 			// About 20 pickups per second are created for as long as the dance lasts; this loop
 			// never destroys them.
-			GameObject sp_gold = Instantiate (GoldPrefab) as GameObject;
+			GameObject sp_gold = Instantiate (GoldPrefab);
 			sp_gold.transform.parent = ob_FeverTime.transform;
 			sp_gold.transform.localScale = Vector3.one;
 			sp_gold.name = "fever_gold";

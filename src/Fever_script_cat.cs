@@ -189,7 +189,7 @@ public class Fever_script_cat : MonoSingleton<Fever_script_cat> {
 			// The cast to long happens before the multiplication, so the product is computed in 64
 			// bits. For example, a table value of 100 with a buff of 3 gives 100 * 3 * 2 = 600.
 			long gold = (long)Strings.ITEM_LEVEL_UP[4][BoxLevel] *Strings.GOLD_BUFF[Gold_Buff] *2; 
-			GameObject sp_gold = Instantiate(GoldPrefab) as GameObject;
+			GameObject sp_gold = Instantiate(GoldPrefab);
 			sp_gold.transform.parent = ob_FeverTime.transform;
 			sp_gold.transform.localScale = Vector3.one; 
 			sp_gold.name = "fever_gold"; 

@@ -177,7 +177,7 @@ public class Fever_script_dog : MonoSingleton<Fever_script_dog> {
 			int Gold_Buff = Prefs.getPrefsInt(Prefs.GOLD_BUFF);  
 			// Computed as a long after the cast. For example, 100 * 3 * 2 = 600.
 			long gold = (long)Strings.ITEM_LEVEL_UP[4][BoxLevel] *Strings.GOLD_BUFF[Gold_Buff] *2; 
-			GameObject sp_gold = Instantiate(GoldPrefab) as GameObject;
+			GameObject sp_gold = Instantiate(GoldPrefab);
 			sp_gold.transform.parent = ob_FeverTime.transform;
 			sp_gold.transform.localScale = Vector3.one;
 			sp_gold.name = "fever_gold";

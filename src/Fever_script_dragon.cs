@@ -194,10 +194,10 @@ public class Fever_script_dragon : MonoSingleton<Fever_script_dragon>
 			int BoxLevel = Prefs.getPrefsInt(Prefs.ITEM_LEVEL+4);//Gold박스 레벨
 			int Gold_Buff = Prefs.getPrefsInt(Prefs.GOLD_BUFF);
 			// Example: a table value of 10 and a buff of 3 give 10 * 3 * 2 = 60 per coin; the long
-			// casts keep the product from int overflow.
-			long gold = (long)Strings.ITEM_LEVEL_UP [4] [BoxLevel] * (long)Strings.GOLD_BUFF [Gold_Buff]  * 2;
+			// cast keeps the product from int overflow.
+			long gold = (long)Strings.ITEM_LEVEL_UP [4] [BoxLevel] * Strings.GOLD_BUFF [Gold_Buff]  * 2;
 
-			GameObject sp_gold = (GameObject)Instantiate( GoldPrefab );
+			GameObject sp_gold = Instantiate( GoldPrefab );
 			sp_gold.transform.parent = ob_FeverTime.transform;
 			sp_gold.transform.localScale =  Vector3.one;
 			sp_gold.name = "fever_gold";

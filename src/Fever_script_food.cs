@@ -185,10 +185,10 @@ public class Fever_script_food : MonoSingleton<Fever_script_food>
 			// Read on each pass, so the coin value follows the latest level and buff.
 			int BoxLevel = Prefs.getPrefsInt(Prefs.ITEM_LEVEL+4);//Gold박스 레벨
 			int Gold_Buff = Prefs.getPrefsInt(Prefs.GOLD_BUFF);
-			// Example: table 10, buff 3 gives 10 * 3 * 2 = 60; the long casts avoid int overflow.
-			long gold = (long)Strings.ITEM_LEVEL_UP [4] [BoxLevel] * (long)Strings.GOLD_BUFF [Gold_Buff]  * 2;
+			// Example: table 10, buff 3 gives 10 * 3 * 2 = 60; the long cast avoids int overflow.
+			long gold = (long)Strings.ITEM_LEVEL_UP [4] [BoxLevel] * Strings.GOLD_BUFF [Gold_Buff]  * 2;
 			
-			GameObject sp_gold = (GameObject)Instantiate( GoldPrefab );
+			GameObject sp_gold = Instantiate( GoldPrefab );
 			sp_gold.transform.parent = ob_FeverTime.transform;
 			sp_gold.transform.localScale =  Vector3.one;
 			sp_gold.name = "fever_gold";
