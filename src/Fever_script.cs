@@ -161,9 +161,9 @@ public class Fever_script : MonoSingleton<Fever_script> {
 		MonoSingleton<TweenScript>.Instance.setTweenPosition (sp_mirror_ball, 0, 1, new Vector3(0, 521, 0));
 		
 		// 중앙 캐릭터 
-		TweenPosition character_center =  MonoSingleton<TweenScript>.Instance.setTweenPosition (sp_character_center, 0, 0.5f, new Vector3(0, -500, 0));
+		MonoSingleton<TweenScript>.Instance.setTweenPosition (sp_character_center, 0, 0.5f, new Vector3(0, -500, 0));
 		// 캐릭터 
-		TweenPosition character_left = MonoSingleton<TweenScript>.Instance.setTweenPosition (ob_character_left, 0, 1.5f, new Vector3(-20, 0, 0));
+		MonoSingleton<TweenScript>.Instance.setTweenPosition (ob_character_left, 0, 1.5f, new Vector3(-20, 0, 0));
 		MonoSingleton<TweenScript>.Instance.setTweenPosition (ob_character_right, 0, 1.5f, new Vector3(-13, 0, 0));
 
 		// 건물 캐릭터

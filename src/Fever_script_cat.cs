@@ -122,7 +122,7 @@ public class Fever_script_cat : MonoSingleton<Fever_script_cat> {
 		MonoSingleton<TweenScript>.Instance.setTweenAlpha(sp_building_left, 0, 1.5f, 1f, 0f);
 		MonoSingleton<TweenScript>.Instance.setTweenAlpha(sp_building_right, 0, 1.5f, 1f, 0f);
 		MonoSingleton<TweenScript>.Instance.setTweenPosition(sp_mirror_ball, 0 , 1f, new Vector3(0, 521, 0));
-		TweenPosition tweenPosition = MonoSingleton<TweenScript>.Instance.setTweenPosition(ob_center,0,1f, new Vector3(0, -580, 0)); 
+		MonoSingleton<TweenScript>.Instance.setTweenPosition(ob_center,0,1f, new Vector3(0, -580, 0)); 
 		
 		MonoSingleton<TweenScript>.Instance.setTweenPosition(ob_character_left_building, 0, 1f, new Vector3(-27f, -124f, 0));
 		MonoSingleton<TweenScript>.Instance.setTweenPosition(ob_character_right_building, 0, 1f, new Vector3(-27f, -153f, 0));

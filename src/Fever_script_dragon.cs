@@ -116,7 +116,7 @@ public class Fever_script_dragon : MonoSingleton<Fever_script_dragon>
 		MonoSingleton<TweenScript>.Instance.setTweenAlpha (sp_building_right, 0, 1.5f, 1, 0);
 
 		MonoSingleton<TweenScript>.Instance.setTweenPosition (sp_mirror_ball, 0, 1, new Vector3 (0, 521, 0));
-		TweenPosition tweenPosition = MonoSingleton<TweenScript>.Instance.setTweenPosition (ob_center, 0, 1, new Vector3 (0, -702, 0));
+		MonoSingleton<TweenScript>.Instance.setTweenPosition (ob_center, 0, 1, new Vector3 (0, -702, 0));
 	
 		MonoSingleton<TweenScript>.Instance.setTweenPosition (ob_character_left_building, 0, 1, new Vector3 ( -27, -124, 0 ));
 		MonoSingleton<TweenScript>.Instance.setTweenPosition (ob_character_right_building, 0, 1, new Vector3 ( -27, -153, 0 ));

@@ -114,7 +114,7 @@ public class Fever_script_food : MonoSingleton<Fever_script_food>
 		MonoSingleton<TweenScript>.Instance.setTweenPosition (sp_mirror_ball, 0, 1, new Vector3 (0, 521, 0));
 		// The exit position is lower than the dragon scene's, matching this scene's lower entry
 		// point.
-		TweenPosition tweenPosition = MonoSingleton<TweenScript>.Instance.setTweenPosition (ob_center, 0, 1, new Vector3 (0, -750, 0));
+		MonoSingleton<TweenScript>.Instance.setTweenPosition (ob_center, 0, 1, new Vector3 (0, -750, 0));
 		
 		MonoSingleton<TweenScript>.Instance.setTweenPosition (ob_character_left_building, 0, 1, new Vector3 ( -27, -124, 0 ));
 		MonoSingleton<TweenScript>.Instance.setTweenPosition (ob_character_right_building, 0, 1, new Vector3 ( -27, -153, 0 ));
