@@ -40,10 +40,10 @@ public class Google_play : MonoSingleton<Google_play>{
 
 	public void SendBoardScore(){
 		int color_num = Prefs.getPrefsInt (Prefs.CHARACTER_COLOR);
-		int best_level3 = Prefs.getPrefsInt (Prefs.ITEM_LEVEL + 0);
+		int item_level = Prefs.getPrefsInt (Prefs.ITEM_LEVEL + 0);
 		// Each color step outweighs item level by 30, e.g. color 2 and level 5 give 65; levels of
 		// 30 or more overlap the next color.
-		int finalScore = 30 * color_num + best_level3;
+		int finalScore = 30 * color_num + item_level;
 		// スコアを送信
 		Social.ReportScore (finalScore, m_strLeaderBoard, (bool success) => {
 			if (success) {
